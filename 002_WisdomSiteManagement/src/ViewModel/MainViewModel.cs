@@ -1,0 +1,173 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using WisdomSiteManagement.Common;
+using WisdomSiteManagement.Model;
+using LD = Sphinx.Neptune.Log.LogDisplay;
+using MS = Sphinx.Neptune.Multilingual.Multilingualism;
+using MC = Sphinx.Neptune.Multilingual.Constructor.MultilingualConstructor;
+using WisdomSiteManagement.ServiceForPAD;
+using SphinxNetwork;
+using SphinxNetwork.Model;
+
+namespace WisdomSiteManagement.ViewModel
+{
+    /// <summary>
+    /// Downloads every data set from the web store and keeps each in its LocationDataBase list for
+    /// the view models to read.
+    /// </summary>
+    public class MainViewModel
+    {
+        #region Properties
+
+        private ServiceForPAD.ServiceForPAD service = new ServiceForPAD.ServiceForPAD();
+
+        /// <summary>
+        /// Arrives at the end of the thread
+        /// </summary>
+        public Action FinishedLoad;
+
+        #endregion
+
+        #region Init
+
+        /// <summary>
+        /// Initialization Data
+        /// </summary>
+        public void InitData()
+        {
+        }
+        #endregion
+        #region Data processing
+
+        /// <summary>
+        /// Download information
+        /// </summary>
+        public async Task LoadData()
+        {
+                // Each download runs in its own try so one failing set leaves the rest loading; a
+                // failed set keeps whatever list LocationDataBase held before.
+                try
+                {
+                    // The downloads run one after another in this order, not in parallel; the
+                    // order only matters if a caller reads a list while loading is still running.
+                    await this.LoadInspection();
+                }
+                catch (Exception exception)
+                {
+
+                }
+                try
+                {
+                    await this.LoadViolation();
+                }
+                catch (Exception exception)
+                {
+
+                }
+                try
+                {
+                    await this.LoadGlimpseWord();
+                }
+                catch (Exception exception)
+                {
+
+                }
+                try
+                {
+                    await this.LoadRegulation();
+                }
+                catch (Exception exception)
+                {
+
+                }
+                try
+                {
+                    await this.LoadPatrolPoint();
+                }
+                catch (Exception exception)
+                {
+
+                }
+        }
+
+        /// <summary>
+        /// Loading violation information
+        /// </summary>
+        private async Task LoadViolation()
+        {
+            IRest instance = RestClientManager.Instance;
+            RestRequestContent restRequestContent = new RestRequestContent();
+            restRequestContent.Type = RestRequestType.Get;
+            restRequestContent.Url = "https://siteserver.example/wisdomsite/Violation";
+            // The reply is read as a Response wrapper, and only its data list is stored.
+            var workTyp = await instance.Request<Response<List<ViolationDTO>>>(restRequestContent);
+            Response<List<ViolationDTO>> response = workTyp;
+            // The stored list is replaced as a whole, so a reply without data leaves ViolationDs
+            // null and later loops over it will throw.
+            LocationDataBase.ViolationDs = response.data;
+        }
+
+        /// <summary>
+        /// Loading glimpse works information
+        /// </summary>
+        private async Task LoadGlimpseWord()
+        {
+            IRest instance = RestClientManager.Instance;
+            RestRequestContent restRequestContent = new RestRequestContent();
+            restRequestContent.Type = RestRequestType.Get;
+            restRequestContent.Url = "https://siteserver.example/wisdomsite/GlimpseWork";
+            var workTyp = await instance.Request<Response<List<GlimpseWorksDTO>>>(restRequestContent);
+            Response<List<GlimpseWorksDTO>> response = workTyp;
+            // GlimpseListViewModel reads this list, so its photo list holds only what the last
+            // successful download stored.
+            LocationDataBase.GlimpseWorksDs = response.data;
+        }
+
+        /// <summary>
+        /// Loading regulations information
+        /// </summary>
+        private async Task LoadRegulation()
+        {
+            IRest instance = RestClientManager.Instance;
+            RestRequestContent restRequestContent = new RestRequestContent();
+            restRequestContent.Type = RestRequestType.Get;
+            restRequestContent.Url = "https://siteserver.example/wisdomsite/Regulation";
+            var workTyp = await instance.Request<Response<List<RegulationsDTO>>>(restRequestContent);
+            Response<List<RegulationsDTO>> response = workTyp;
+            LocationDataBase.RegulationsDs = response.data;
+      
+        }
+
+        /// <summary>
+        /// Load patrol point of information
+        /// </summary>
+        private async Task LoadPatrolPoint()
+        {
+            IRest instance = RestClientManager.Instance;
+            RestRequestContent restRequestContent = new RestRequestContent();
+            restRequestContent.Type = RestRequestType.Get;
+            restRequestContent.Url = "https://siteserver.example/wisdomsite/PatrolPoint";
+            var workTyp = await instance.Request<Response<List<PatrolPointDTO>>>(restRequestContent);
+            Response<List<PatrolPointDTO>> response = workTyp;
+            LocationDataBase.PatrolPointDs = response.data;
+        }
+
+        /// <summary>
+        /// Loading of inspection information
+        /// </summary>
+        private async Task LoadInspection()
+        {
+            IRest instance = RestClientManager.Instance;
+            RestRequestContent restRequestContent = new RestRequestContent();
+            restRequestContent.Type = RestRequestType.Get;
+            restRequestContent.Url = "https://siteserver.example/wisdomsite/Inspection";
+            var workTyp = await instance.Request<Response<List<InspectionDTO>>>(restRequestContent);
+            Response<List<InspectionDTO>> response = workTyp;
+            // InspectionViewModel filters this list directly, so a null data field here makes
+            // every inspection query throw.
+            LocationDataBase.InspectionDs = response.data;
+        }
+    }
+    #endregion
+}

@@ -1,0 +1,55 @@
+using WisdomSiteManagement.Model;
+using System.Collections.ObjectModel;
+using WisdomSiteManagement.Common;
+using WisdomSiteManagement.Helper;
+
+namespace WisdomSiteManagement.ViewModel
+{
+    /// <summary>
+    /// 查询页面VM
+    /// </summary>
+    public class SearchViewModel : BaseViewModel
+    {
+        /// <summary>
+        /// 巡视点集合
+        /// </summary>
+        private ObservableCollection<PatrolPointDTO> points;
+
+        /// <summary>
+        /// 巡视点集合
+        /// </summary>
+        public ObservableCollection<PatrolPointDTO> Points
+        {
+            get { return points; }
+            set 
+            { 
+                points = value;
+                NotifyPropertyChanged("Points");
+            }
+        }
+
+        /// <summary>
+        /// 构造函数
+        /// </summary>
+        public SearchViewModel()
+        {
+            points = new ObservableCollection<PatrolPointDTO>();
+        }
+
+        /// <summary>
+        /// 取巡视点信息
+        /// </summary>
+        public void GetPoints()
+        {
+            // Replacing the backing field skips NotifyPropertyChanged, so a view bound to Points
+            // before this call keeps showing the old collection.
+            points = new ObservableCollection<PatrolPointDTO>();
+
+            // Copies the cached patrol points; an empty source gives an empty list.
+            foreach (var item in LocationDataBase.PatrolPointDs)
+            {
+                points.Add(item);
+            }
+        }
+    }
+}
