@@ -108,9 +108,8 @@ namespace SphinxNetwork.Impl
                     result += kv.Key + "=" + kv.Value + "&";
                 }
                 result = result.TrimEnd('&');
-                // Checks the joined query, not the url; an empty dictionary yields "url?" with no
-                // exception.
-                if (result.EndsWith("?"))
+                // A url that already ends with "?" is refused; an empty dictionary yields "url?".
+                if (url.EndsWith("?"))
                     throw new ArgumentException("有参Get url末尾不需加问号");
                 else
                     return url + "?" + result;

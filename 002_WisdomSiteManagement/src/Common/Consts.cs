@@ -48,5 +48,23 @@ namespace WisdomSiteManagement.Common
             }
         }
 
+        private static string siteServerPath = string.Empty;
+
+        /// <summary>
+        /// Same lazy read-and-cache rule, using the "SiteServerPath" key: the site server's data
+        /// address, ending with "/" so that each data set's name is appended directly.
+        /// </summary>
+        public static string SiteServerPath
+        {
+            get
+            {
+                if (siteServerPath == string.Empty)
+                {
+                    siteServerPath = XmlFactory.GetInstance(AppDataBaseFilePath).Get<string>("SiteServerPath");
+                }
+                return siteServerPath;
+            }
+        }
+
     }
 }

@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using WisdomSiteManagement.Common;
 using WisdomSiteManagement.Model;
-using LD = Sphinx.Neptune.Log.LogDisplay;
-using MS = Sphinx.Neptune.Multilingual.Multilingualism;
-using MC = Sphinx.Neptune.Multilingual.Constructor.MultilingualConstructor;
 using WisdomSiteManagement.ServiceForPAD;
 using SphinxNetwork;
 using SphinxNetwork.Model;
@@ -99,7 +96,7 @@ namespace WisdomSiteManagement.ViewModel
             IRest instance = RestClientManager.Instance;
             RestRequestContent restRequestContent = new RestRequestContent();
             restRequestContent.Type = RestRequestType.Get;
-            restRequestContent.Url = "https://siteserver.example/wisdomsite/Violation";
+            restRequestContent.Url = Consts.SiteServerPath + "Violation";
             // The reply is read as a Response wrapper, and only its data list is stored.
             var workTyp = await instance.Request<Response<List<ViolationDTO>>>(restRequestContent);
             Response<List<ViolationDTO>> response = workTyp;
@@ -116,7 +113,7 @@ namespace WisdomSiteManagement.ViewModel
             IRest instance = RestClientManager.Instance;
             RestRequestContent restRequestContent = new RestRequestContent();
             restRequestContent.Type = RestRequestType.Get;
-            restRequestContent.Url = "https://siteserver.example/wisdomsite/GlimpseWork";
+            restRequestContent.Url = Consts.SiteServerPath + "GlimpseWork";
             var workTyp = await instance.Request<Response<List<GlimpseWorksDTO>>>(restRequestContent);
             Response<List<GlimpseWorksDTO>> response = workTyp;
             // GlimpseListViewModel reads this list, so its photo list holds only what the last
@@ -132,7 +129,7 @@ namespace WisdomSiteManagement.ViewModel
             IRest instance = RestClientManager.Instance;
             RestRequestContent restRequestContent = new RestRequestContent();
             restRequestContent.Type = RestRequestType.Get;
-            restRequestContent.Url = "https://siteserver.example/wisdomsite/Regulation";
+            restRequestContent.Url = Consts.SiteServerPath + "Regulation";
             var workTyp = await instance.Request<Response<List<RegulationsDTO>>>(restRequestContent);
             Response<List<RegulationsDTO>> response = workTyp;
             LocationDataBase.RegulationsDs = response.data;
@@ -147,7 +144,7 @@ namespace WisdomSiteManagement.ViewModel
             IRest instance = RestClientManager.Instance;
             RestRequestContent restRequestContent = new RestRequestContent();
             restRequestContent.Type = RestRequestType.Get;
-            restRequestContent.Url = "https://siteserver.example/wisdomsite/PatrolPoint";
+            restRequestContent.Url = Consts.SiteServerPath + "PatrolPoint";
             var workTyp = await instance.Request<Response<List<PatrolPointDTO>>>(restRequestContent);
             Response<List<PatrolPointDTO>> response = workTyp;
             LocationDataBase.PatrolPointDs = response.data;
@@ -161,7 +158,7 @@ namespace WisdomSiteManagement.ViewModel
             IRest instance = RestClientManager.Instance;
             RestRequestContent restRequestContent = new RestRequestContent();
             restRequestContent.Type = RestRequestType.Get;
-            restRequestContent.Url = "https://siteserver.example/wisdomsite/Inspection";
+            restRequestContent.Url = Consts.SiteServerPath + "Inspection";
             var workTyp = await instance.Request<Response<List<InspectionDTO>>>(restRequestContent);
             Response<List<InspectionDTO>> response = workTyp;
             // InspectionViewModel filters this list directly, so a null data field here makes

@@ -1,7 +1,6 @@
 using WisdomSiteManagement.Model;
 using System.Collections.ObjectModel;
 using WisdomSiteManagement.Common;
-using WisdomSiteManagement.Helper;
 
 namespace WisdomSiteManagement.ViewModel
 {
