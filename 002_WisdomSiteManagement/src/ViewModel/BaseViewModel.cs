@@ -3,10 +3,9 @@ using System.ComponentModel;
 namespace WisdomSiteManagement.ViewModel
 {
     /// <summary>
-    /// Does not declare INotifyPropertyChanged, so WPF does not subscribe to this event and
-    /// bindings are not refreshed through it.
+    /// Declares INotifyPropertyChanged, so WPF bindings are refreshed through this event.
     /// </summary>
-    public class BaseViewModel
+    public class BaseViewModel : INotifyPropertyChanged
     {
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         protected void NotifyPropertyChanged(string propertyName)
