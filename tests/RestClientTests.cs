@@ -54,6 +54,11 @@ namespace BackEnd.Tests
 
             var text = await RestClientManager.Instance.Request<string>(request);
             Assert.Equal("a=1&b=2", JsonConvert.DeserializeObject<Echo>(text).Query);
+
+            // Keys and values are URL-encoded, so "&", "=", "#" and spaces stay inside the value.
+            request.ParamDic = new Dictionary<string, string> { { "note", "a&b=c d#e" } };
+            echo = await RestClientManager.Instance.Request<Echo>(request);
+            Assert.Equal("a&b=c d#e", HttpUtility.ParseQueryString(echo.Query)["note"]);
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
@@ -134,8 +135,11 @@ namespace BackEnd.Tests
 
             LocationDataBase.PatrolPointDs = Records<PatrolPointDTO>("PatrolPoint");
             var searchVM = new SearchViewModel();
+            var changed = new List<string>();
+            ((INotifyPropertyChanged)searchVM).PropertyChanged += (sender, e) => changed.Add(e.PropertyName);
             searchVM.GetPoints();
             Assert.Equal(LocationDataBase.PatrolPointDs.Select(p => p.Name), searchVM.Points.Select(p => p.Name));
+            Assert.Equal(new[] { "Points" }, changed);
         }
 
         [Fact]
@@ -145,8 +149,12 @@ namespace BackEnd.Tests
             LocationDataBase.ViolationDs = Records<ViolationDTO>("Violation");
             LocationDataBase.RegulationsDs = Records<RegulationsDTO>("Regulation");
             var vm = new ViolationDetailsViewModel();
+            var changed = new List<string>();
+            ((INotifyPropertyChanged)vm).PropertyChanged += (sender, e) => changed.Add(e.PropertyName);
 
             vm.GetViolationDetails("I004");
+
+            Assert.Equal(new[] { "InspectionDTO", "ViolationDTO", "RegulationsDTO" }, changed);
 
             Assert.Equal("GIS吊装", vm.InspectionDTO.Project);
             Assert.Equal("吊装作业区域未设警戒", vm.ViolationDTO.IllegalFacts);

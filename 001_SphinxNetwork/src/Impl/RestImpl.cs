@@ -62,9 +62,9 @@ namespace SphinxNetwork.Impl
             {
                 foreach (var kv in paramDic)
                 {
-                    // A null value here throws NullReferenceException, and a duplicate key cannot
-                    // occur because the source is already a dictionary.
-                    requestParam.Add(kv.Key, kv.Value.ToString());
+                    // A null value is posted as an empty field, and a duplicate key cannot occur
+                    // because the source is already a dictionary.
+                    requestParam.Add(kv.Key, kv.Value);
                 }
             }
             var httpsResponse = await restCommon.Post(url, requestParam);
@@ -100,12 +100,12 @@ namespace SphinxNetwork.Impl
             }
             else
             {
-                // Keys and values are joined without URL encoding, e.g. {a:1, b:2} gives
-                // "url?a=1&b=2".
+                // Keys and values are URL-encoded and joined, e.g. {a:1, b:"x&y"} gives
+                // "url?a=1&b=x%26y".
                 string result = string.Empty;
                 foreach (var kv in paramDic)
                 {
-                    result += kv.Key + "=" + kv.Value + "&";
+                    result += WebUtility.UrlEncode(kv.Key) + "=" + WebUtility.UrlEncode(kv.Value) + "&";
                 }
                 result = result.TrimEnd('&');
                 // A url that already ends with "?" is refused; an empty dictionary yields "url?".

@@ -60,7 +60,7 @@ namespace WisdomSiteManagement.View
             this.tbInspectionDTOState.Text = this.GetInspectionState(vm.InspectionDTO.State);
             this.tbInspectionTime.Text = vm.InspectionDTO.InspectionTime;
 
-            // RegulationsDTO keeps its empty default when no violation was found, yet the
+            // RegulationsDTO is an empty one when no violation was found, yet the
             // violation reads below throw in that case.
             this.tbRegulationsDTOName.Text = vm.RegulationsDTO.RegulationsName;
 

@@ -40,9 +40,9 @@ namespace WisdomSiteManagement.ViewModel
         /// </summary>
         public void GetPoints()
         {
-            // Replacing the backing field skips NotifyPropertyChanged, so a view bound to Points
-            // before this call keeps showing the old collection.
-            points = new ObservableCollection<PatrolPointDTO>();
+            // Replacing through the property raises NotifyPropertyChanged, so a view bound to Points
+            // before this call shows the new collection.
+            Points = new ObservableCollection<PatrolPointDTO>();
 
             // Copies the cached patrol points; an empty source gives an empty list.
             foreach (var item in LocationDataBase.PatrolPointDs)

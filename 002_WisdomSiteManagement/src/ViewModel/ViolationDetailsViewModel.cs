@@ -81,17 +81,19 @@ namespace WisdomSiteManagement.ViewModel
         /// <param name="inspectionId"></param>
         public void GetViolationDetails(string inspectionId)
         {
-            // The lookups leave these fields null when no record matches the id, and they set the
-            // backing fields directly, so no change notification is raised; callers read the
-            // properties after this call returns.
-            inspectionDTO = LocationDataBase.InspectionDs.FirstOrDefault(i => i.InspectionID == inspectionId);
-            violationDTO = LocationDataBase.ViolationDs.FirstOrDefault(i => i.InspectionID == inspectionId);
+            // The lookups leave these properties null when no record matches the id; each is set
+            // through its property, so bound views are notified.
+            InspectionDTO = LocationDataBase.InspectionDs.FirstOrDefault(i => i.InspectionID == inspectionId);
+            ViolationDTO = LocationDataBase.ViolationDs.FirstOrDefault(i => i.InspectionID == inspectionId);
             // The regulation lookup needs the violation's RegulationsID, so it runs only when a
-            // violation was found; otherwise the constructor's empty RegulationsDTO stays in
-            // place.
+            // violation was found; otherwise an empty RegulationsDTO takes its place.
             if (violationDTO != null)
             {
-                regulationsDTO = LocationDataBase.RegulationsDs.FirstOrDefault(i => i.RegulationsID == violationDTO.RegulationsID);
+                RegulationsDTO = LocationDataBase.RegulationsDs.FirstOrDefault(i => i.RegulationsID == violationDTO.RegulationsID);
+            }
+            else
+            {
+                RegulationsDTO = new RegulationsDTO();
             }
         }
     }
