@@ -64,7 +64,7 @@ namespace WisdomSiteManagement.ViewModel
                 }
                 try
                 {
-                    await this.LoadGlimpseWord();
+                    await this.LoadGlimpseWork();
                 }
                 catch (Exception exception)
                 {
@@ -98,24 +98,22 @@ namespace WisdomSiteManagement.ViewModel
             restRequestContent.Type = RestRequestType.Get;
             restRequestContent.Url = Consts.SiteServerPath + "Violation";
             // The reply is read as a Response wrapper, and only its data list is stored.
-            var workTyp = await instance.Request<Response<List<ViolationDTO>>>(restRequestContent);
-            Response<List<ViolationDTO>> response = workTyp;
-            // The stored list is replaced as a whole, so a reply without data leaves ViolationDs
-            // null and later loops over it will throw.
+            Response<List<ViolationDTO>> response = await instance.Request<Response<List<ViolationDTO>>>(restRequestContent);
+            // The stored list is replaced as a whole; a reply without data stores null, which the
+            // ViolationDs getter turns into a new empty list.
             LocationDataBase.ViolationDs = response.data;
         }
 
         /// <summary>
         /// Loading glimpse works information
         /// </summary>
-        private async Task LoadGlimpseWord()
+        private async Task LoadGlimpseWork()
         {
             IRest instance = RestClientManager.Instance;
             RestRequestContent restRequestContent = new RestRequestContent();
             restRequestContent.Type = RestRequestType.Get;
             restRequestContent.Url = Consts.SiteServerPath + "GlimpseWork";
-            var workTyp = await instance.Request<Response<List<GlimpseWorksDTO>>>(restRequestContent);
-            Response<List<GlimpseWorksDTO>> response = workTyp;
+            Response<List<GlimpseWorksDTO>> response = await instance.Request<Response<List<GlimpseWorksDTO>>>(restRequestContent);
             // GlimpseListViewModel reads this list, so its photo list holds only what the last
             // successful download stored.
             LocationDataBase.GlimpseWorksDs = response.data;
@@ -130,8 +128,7 @@ namespace WisdomSiteManagement.ViewModel
             RestRequestContent restRequestContent = new RestRequestContent();
             restRequestContent.Type = RestRequestType.Get;
             restRequestContent.Url = Consts.SiteServerPath + "Regulation";
-            var workTyp = await instance.Request<Response<List<RegulationsDTO>>>(restRequestContent);
-            Response<List<RegulationsDTO>> response = workTyp;
+            Response<List<RegulationsDTO>> response = await instance.Request<Response<List<RegulationsDTO>>>(restRequestContent);
             LocationDataBase.RegulationsDs = response.data;
       
         }
@@ -145,8 +142,7 @@ namespace WisdomSiteManagement.ViewModel
             RestRequestContent restRequestContent = new RestRequestContent();
             restRequestContent.Type = RestRequestType.Get;
             restRequestContent.Url = Consts.SiteServerPath + "PatrolPoint";
-            var workTyp = await instance.Request<Response<List<PatrolPointDTO>>>(restRequestContent);
-            Response<List<PatrolPointDTO>> response = workTyp;
+            Response<List<PatrolPointDTO>> response = await instance.Request<Response<List<PatrolPointDTO>>>(restRequestContent);
             LocationDataBase.PatrolPointDs = response.data;
         }
 
@@ -159,10 +155,9 @@ namespace WisdomSiteManagement.ViewModel
             RestRequestContent restRequestContent = new RestRequestContent();
             restRequestContent.Type = RestRequestType.Get;
             restRequestContent.Url = Consts.SiteServerPath + "Inspection";
-            var workTyp = await instance.Request<Response<List<InspectionDTO>>>(restRequestContent);
-            Response<List<InspectionDTO>> response = workTyp;
-            // InspectionViewModel filters this list directly, so a null data field here makes
-            // every inspection query throw.
+            Response<List<InspectionDTO>> response = await instance.Request<Response<List<InspectionDTO>>>(restRequestContent);
+            // InspectionViewModel filters this list directly; a null data field here leaves it
+            // empty, because the InspectionDs getter replaces null with a new list.
             LocationDataBase.InspectionDs = response.data;
         }
     }
