@@ -19,16 +19,16 @@ namespace WisdomSiteManagement.Model
             }
         }
 
-        string dateTime = string.Empty;
+        string time = string.Empty;
         /// <summary>
         /// Held as a string, not parsed, so sorting or filtering on it compares text.
         /// </summary>
         public string Time
         {
-            get { return dateTime; }
+            get { return time; }
             set
             {
-                dateTime = value;
+                time = value;
                 RaisePropertyChanged("Time");
             }
         }

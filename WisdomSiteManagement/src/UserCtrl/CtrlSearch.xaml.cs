@@ -24,7 +24,7 @@ namespace WisdomSiteManagement.UserCtrl
         {
             InitializeComponent();
             searchVM = new SearchViewModel();
-            Loaded += CtrlSearch_Loaded; ;
+            Loaded += CtrlSearch_Loaded;
             timer.Tick += Timer_Tick;
             // The error message hides itself 3 seconds after it appears.
             timer.Interval = new TimeSpan(0, 0, 3);

@@ -161,7 +161,7 @@ namespace WisdomSiteManagement.View
         /// <summary>
         /// 打开查询
         /// </summary>
-        private void btnCancel_Click(object sender, RoutedEventArgs e)
+        private void btnSearch_Click(object sender, RoutedEventArgs e)
         {
             ShowFilter();
         }

@@ -116,12 +116,12 @@ namespace WisdomSiteManagement.View
         /// <summary>
         /// 首页功能点击
         /// </summary>
-        private void listInspection_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        private void listTile_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            if (this.listInspection == null || this.listInspection.SelectedIndex == -1)
+            if (this.listTile == null || this.listTile.SelectedIndex == -1)
                 return;
 
-            ListBoxItem item = this.listInspection.SelectedItem as ListBoxItem;
+            ListBoxItem item = this.listTile.SelectedItem as ListBoxItem;
 
             if (item == null)
                 return;
@@ -130,7 +130,7 @@ namespace WisdomSiteManagement.View
             // labels.
             this.TileTouch(item.Tag.ToString());
             // Resetting the selection lets the same tile be tapped twice in a row.
-            this.listInspection.SelectedIndex = -1;
+            this.listTile.SelectedIndex = -1;
         }
 
         /// <summary>
